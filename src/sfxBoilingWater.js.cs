@@ -1,0 +1,60 @@
+using System;
+using UnityEngine;
+using Component = UnityEngine.Component;
+using Object = UnityEngine.Object;
+
+[Serializable]
+public class sfxBoilingWater : MonoBehaviour
+{
+	private float bwVolume;
+
+	private bool isInside;
+
+	private float targetVolume;
+
+	public sfxBoilingWater()
+	{
+	}
+
+	/// <summary>
+	/// Fades towards 0.5 while the player is inside. The volume is written only while it has not
+	/// reached its target, so changing globalSFXVolume at full level is picked up only on the next
+	/// fade.
+	/// </summary>
+	public virtual void FixedUpdate()
+	{
+		bool condition = true;
+		if (isInside == condition)
+			targetVolume = 0.5f;
+		else
+			targetVolume = 0;
+		if (bwVolume != targetVolume)
+		{
+			// Lerp gets close but may not land exactly on the target, so this branch can go on
+			// running every step.
+			bwVolume = Mathf.Lerp(bwVolume, targetVolume, Time.smoothDeltaTime * 3);
+			((AudioSource)((Component)this).audio).volume = bwVolume * sfxManager.globalSFXVolume;
+		}
+	}
+
+	public virtual void OnTriggerEnter(Collider col)
+	{
+		if (((Object)col).name == "player")
+			isInside = true;
+	}
+
+	public virtual void OnTriggerExit(Collider col)
+	{
+		if (((Object)col).name == "player")
+			isInside = false;
+	}
+
+	public virtual void Start()
+	{
+		((AudioSource)((Component)this).audio).Play();
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,23 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class sfxChores : MonoBehaviour
+{
+	public sfxChores()
+	{
+	}
+
+	/// <summary>
+	/// Sets vol as given, without globalSFXVolume.
+	/// </summary>
+	public virtual void playSoundAtVolume(float vol)
+	{
+		((AudioSource)audio).volume = vol;
+		((AudioSource)audio).Play();
+	}
+
+	public virtual void Main()
+	{
+	}
+}

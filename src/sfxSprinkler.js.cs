@@ -1,0 +1,58 @@
+using System;
+using UnityEngine;
+using Component = UnityEngine.Component;
+using Object = UnityEngine.Object;
+
+[Serializable]
+public class sfxSprinkler : MonoBehaviour
+{
+	private float bwVolume;
+
+	private bool isInside;
+
+	private float targetVolume;
+
+	/// <summary>
+	/// The logic is the reverse of boiling water: loud (0.25) when the player is outside and silent
+	/// while the player stays in the trigger.
+	/// </summary>
+	public sfxSprinkler()
+	{
+		isInside = true;
+	}
+
+	public virtual void FixedUpdate()
+	{
+		bool condition = true;
+		if (isInside == condition)
+			targetVolume = 0.25f;
+		else
+			targetVolume = 0;
+		if (bwVolume != targetVolume)
+		{
+			bwVolume = Mathf.Lerp(bwVolume, targetVolume, Time.smoothDeltaTime * 3);
+			((AudioSource)((Component)this).audio).volume = bwVolume * sfxManager.globalSFXVolume;
+		}
+	}
+
+	public virtual void OnTriggerStay(Collider col)
+	{
+		if (((Object)col).name == "player")
+			isInside = false;
+	}
+
+	public virtual void OnTriggerExit(Collider col)
+	{
+		if (((Object)col).name == "player")
+			isInside = true;
+	}
+
+	public virtual void Start()
+	{
+		((AudioSource)((Component)this).audio).Play();
+	}
+
+	public virtual void Main()
+	{
+	}
+}
