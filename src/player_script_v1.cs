@@ -357,9 +357,6 @@ public class player_script_v1 : MonoBehaviour
             else if (randAttack == 1) transform.Find("Robit").SendMessage("PlayAnim", "attack2");
             else if (randAttack == 2) transform.Find("Robit").SendMessage("PlayAnim", "attack3");
 
-            // Sent unconditionally after the random choice.
-            transform.Find("Robit").SendMessage("PlayAnim", "attack1");
-
 			yield return new WaitForSeconds(0.5f);
 			
 			if (attack_target) {

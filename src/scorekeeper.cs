@@ -133,14 +133,14 @@ public class scorekeeper : MonoBehaviour {
 			
 		}
 		
-		// Submits only when the total drops below the last reported value, and oldchores moves
+		// Submits when the total rises above the last reported value, and oldchores moves
 		// only here.
-		if(st_total_chores < oldchores){
+		if(st_total_chores > oldchores){
 			Application.ExternalCall("kongregate.stats.submit", "total_chores",st_total_chores);
 			oldchores = st_total_chores;
 		}
 		
-		if(st_total_sprinklers < oldSprinklers){
+		if(st_total_sprinklers > oldSprinklers){
 			Application.ExternalCall("kongregate.stats.submit", "total_sprinklers",st_total_sprinklers);
 			oldSprinklers = st_total_sprinklers;
 			
@@ -195,19 +195,19 @@ public class scorekeeper : MonoBehaviour {
 	
 	/// <summary>
 	/// The first script calls initAPI only if the support object exists; the login listener then
-	/// hands the user data back through SendMessage to the object named 'MyUnityObject'.
+	/// hands the user data back through SendMessage to the object named 'scorekeeper'.
 	/// </summary>
 	public void Main () {
 	  
 	  string command = "if(typeof(kongregateUnitySupport) != 'undefined'){";
-	  command += " kongregateUnitySupport.initAPI('MyUnityObject', 'OnKongregateAPILoaded');";
+	  command += " kongregateUnitySupport.initAPI('scorekeeper', 'OnKongregateAPILoaded');";
 	  command += "};";
 	  Application.ExternalEval(command);
 	  
 	  command = "kongregate.services.addEventListener('login', function(){";
 	  command += "   var services = kongregate.services;";
 	  command += "   var params=[services.getUserId(), services.getUsername(), services.getGameAuthToken()].join('|');";
-	  command += "   kongregateUnitySupport.getUnityObject().SendMessage('MyUnityObject', 'OnKongregateUserSignedIn', params);";
+	  command += "   kongregateUnitySupport.getUnityObject().SendMessage('scorekeeper', 'OnKongregateUserSignedIn', params);";
 	  command += "});";
 	  Application.ExternalEval(command);
 	  

@@ -155,7 +155,7 @@ public class toilet_zone_activate : MonoBehaviour {
 				GameObject.Find("TDList").SendMessage("job_done", ID);
 				GameObject.Find("player").SendMessage("change_score", task_complete_score);
 				
-				GameObject.Find("scorekeeper").SendMessage("chore_done", (int) location.bathroom);
+				GameObject.Find("scorekeeper").SendMessage("chore_done", 3);
 			}
 		}
 	}
