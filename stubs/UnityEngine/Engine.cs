@@ -21,6 +21,7 @@ namespace UnityEngine
 
 		internal static List<Object> destroyQueue = new List<Object>();
 		internal static int pendingLevel = -1;
+		static int frameCount;
 		internal static Vector2? pendingClick;
 		static List<Coroutine> coroutines = new List<Coroutine>();
 		static HashSet<Tuple<Collider, Collider>> touching = new HashSet<Tuple<Collider, Collider>>();
@@ -40,7 +41,7 @@ namespace UnityEngine
 		/// Unloads the level and builds level n.
 		public static void LoadLevel(int level)
 		{
-			foreach (GameObject go in objects) MarkDestroyed(go);
+			foreach (GameObject go in objects.ToArray()) MarkDestroyed(go);
 			objects.Clear();
 			coroutines.Clear();
 			touching.Clear();
@@ -56,6 +57,7 @@ namespace UnityEngine
 
 		public static void Frame()
 		{
+			frameCount++;
 			Time.deltaTime = frameTime * Time.timeScale;
 			Time.time += Time.deltaTime;
 			Input.NextFrame();
@@ -75,7 +77,7 @@ namespace UnityEngine
 			foreach (MonoBehaviour b in Behaviours()) if (b.started) Call(b, "Update");
 			foreach (Coroutine c in coroutines.ToArray())
 				if (c.owner.destroyed || !c.owner.gameObject.activeInHierarchy) coroutines.Remove(c);
-				else if (Time.time >= c.resumeAt) Step(c);
+				else if (Time.time >= c.resumeAt && c.frame != frameCount) Step(c);
 			GUI.Begin();
 			foreach (MonoBehaviour b in Behaviours()) if (b.started) Call(b, "OnGUI");
 			GUI.End();
@@ -209,6 +211,7 @@ namespace UnityEngine
 		{
 			try
 			{
+				c.frame = frameCount;
 				if (!c.routine.MoveNext()) { coroutines.Remove(c); return; }
 				WaitForSeconds wait = c.routine.Current as WaitForSeconds;
 				c.resumeAt = wait == null ? 0 : Time.time + wait.seconds;

@@ -102,7 +102,7 @@ namespace UnityEngine
 		static float Wrap(double rad)
 		{
 			float d = (float)(rad * 180 / Math.PI);
-			if (d < 0) d += 360;
+			if (d <= 0) d += 360;
 			return d >= 360 ? d - 360 : d;
 		}
 

@@ -32,7 +32,7 @@ namespace UnityEngine
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>();
 			GameObject copy = CloneTree(source, map);
 			foreach (KeyValuePair<Object, Object> pair in map)
-				if (pair.Key is Component) CopyFields((Component)pair.Key, (Component)pair.Value, map);
+				if (pair.Key is Component && !(pair.Key is Transform)) CopyFields((Component)pair.Key, (Component)pair.Value, map);
 			copy.name = source.name + "(Clone)";
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
@@ -46,6 +46,9 @@ namespace UnityEngine
 			copy.active = source.active;
 			map[source] = copy;
 			map[source.transform] = copy.transform;
+			copy.transform.localPosition = source.transform.localPosition;
+			copy.transform.localRotation = source.transform.localRotation;
+			copy.transform.localScale = source.transform.localScale;
 			foreach (Component c in source.components)
 				if (!(c is Transform)) map[c] = copy.AddComponent(c.GetType(), false);
 			foreach (Transform child in source.transform.children)
@@ -133,6 +136,7 @@ namespace UnityEngine
 		internal MonoBehaviour owner;
 		internal IEnumerator routine;
 		internal float resumeAt;
+		internal int frame;
 	}
 
 	public sealed class GameObject : Object
@@ -188,6 +192,14 @@ namespace UnityEngine
 		}
 
 		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
+
+		public Component[] GetComponents(Type type)
+		{
+			List<Component> found = new List<Component>();
+			foreach (Component c in components)
+				if (type.IsInstanceOfType(c) && !c.destroyed) found.Add(c);
+			return found.ToArray();
+		}
 
 		public static GameObject Find(string name)
 		{
