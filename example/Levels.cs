@@ -447,7 +447,8 @@ public static class Levels
 		bot.tag = "FBOT";
 		Box(bot, 1, 2, 1, false);
 		frenemy_AI_2 ai = bot.AddComponent<frenemy_AI_2>();
-		if (bot.GetComponent<Rigidbody>() == null) bot.AddComponent<Rigidbody>();
+		// The script holds the robot at y 1.1 itself; there is no floor for gravity to stop at.
+		bot.GetComponent<Rigidbody>().useGravity = false;
 		GameObject robit = Child(bot, "Robit", 0, 0, 0);
 		Paint(robit, name + " LX-11");
 		Anim(robit, "idle", "walking", "cheer", "attack1", "attack2", "attack3", "die", "pryopen", "pryopen2");
