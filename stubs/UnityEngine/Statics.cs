@@ -25,7 +25,6 @@ namespace UnityEngine
 			public string kind;
 			public Rect position;
 			public string text;
-			public override string ToString() { return kind + " " + position + " " + text; }
 		}
 
 		/// What the last OnGUI pass drew.
