@@ -42,7 +42,6 @@ namespace UnityEngine
 		public static void LoadLevel(int level)
 		{
 			foreach (GameObject go in objects.ToArray()) MarkDestroyed(go);
-			objects.Clear();
 			coroutines.Clear();
 			touching.Clear();
 			destroyQueue.Clear();
@@ -89,7 +88,11 @@ namespace UnityEngine
 			}
 			foreach (Object o in destroyQueue.ToArray())
 			{
-				if (o is GameObject) { objects.Remove((GameObject)o); MarkDestroyed((GameObject)o); if (((GameObject)o).transform.parent != null) ((GameObject)o).transform.SetParent(null); }
+				if (o is GameObject)
+				{
+					MarkDestroyed((GameObject)o);
+					((GameObject)o).transform.SetParent(null);
+				}
 				else if (o is Component) { ((Component)o).destroyed = true; ((Component)o).gameObject.components.Remove((Component)o); }
 				else o.destroyed = true;
 			}
