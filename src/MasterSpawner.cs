@@ -88,7 +88,7 @@ public class MasterSpawner : MonoBehaviour {
                 painLengthInWaves[painIndex] = painLengthInWaves[painIndex]-1;
                 timeTilWave=painWaveSeperation[painIndex];
             }
-            else
+            else if (painIndex < painLengthInWaves.Length - 1)
             {
                 painIndex++;
             }

@@ -69,7 +69,7 @@ public class door_0 : MonoBehaviour {
 	/// </summary>
 	public virtual void  reset ( int random_int  ){
 		door_state = 0;
-		trigger.SendMessage("trigger_reset");
+		trigger.SendMessage("door_reset");
 	}
 	
 	public virtual void  Main (){}

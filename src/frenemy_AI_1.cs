@@ -88,13 +88,11 @@ public class frenemy_AI_1 : MonoBehaviour {
 		{
 			speed = 0;
 			tween_from = transform;
-			// This runs every frame while at_door, so a new tween coroutine starts each frame;
-			// each one adds to the shared tween_time.
-			StartCoroutine(tween_to_door());
+			// A tween coroutine starts only while none runs: tween_time is 0 until the first step.
+			if(tween_time == 0 && !pry_now) StartCoroutine(tween_to_door());
 			if(pry_now)
 			{
 				rigidbody.velocity = Vector3.zero;
-				StartCoroutine(pry_door());
 			}
 
 		}
@@ -118,6 +116,7 @@ public class frenemy_AI_1 : MonoBehaviour {
 		{
 			pry_now= true;
 			tween_time = 0;
+			StartCoroutine(pry_door());
 		}
 	}
 	
@@ -132,7 +131,7 @@ public class frenemy_AI_1 : MonoBehaviour {
 	}
 	
 	public void damage(int dam) {
-		
+		if(health <= 0) return;
 		health -= dam;
 		
 		if(health <= 0) {

@@ -147,12 +147,10 @@ public class frenemy_AI_2 : MonoBehaviour {
 				tween_from_rotation = transform.rotation;
 				
 				tween_state = 1;
-				
+				// One coroutine tweens for five seconds while tween_state is 1.
+				StartCoroutine(tween_to_door());
 				break;
 			case 1:
-				// Started every frame while tween_state is 1, so several coroutines advance
-				// tween_time together and the tween ends faster than five seconds.
-				StartCoroutine(tween_to_door());
 				break;
 			case 2:
 				StartCoroutine(pry_door());

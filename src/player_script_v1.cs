@@ -204,9 +204,8 @@ public class player_script_v1 : MonoBehaviour
 								float y = transform.position.y;
 								Vector3 vec1 = rotate_point.position;
 								y = (vec1.y = y);
-								rotate_point.position = vec1;
 								
-								rotate_to.LookAt(rotate_point);
+								rotate_to.LookAt(vec1);
 								
 								if(transform.rotation != rotate_to.rotation){
 									tween_from = transform;
@@ -345,9 +344,7 @@ public class player_script_v1 : MonoBehaviour
 
 			vec1.y = y;
 			
-			this.rotate_point.position = vec1;
-			
-			this.rotate_to.LookAt(rotate_point);
+			this.rotate_to.LookAt(vec1);
 			this.rotate_now = true;
 			
 			// Range(0, 3) yields 0, 1 or 2.

@@ -34,6 +34,7 @@ public class rossum_attack_zone : MonoBehaviour
 	private bool hasSaid16 = false;
 	private bool hasSaid17 = false;
 	private bool hasSaid18 = false;
+	private bool hasSaid13 = false;
 
 	public virtual void Start () {
 		timer = 0;
@@ -101,8 +102,8 @@ public class rossum_attack_zone : MonoBehaviour
 			GameObject.Find("TDList").SendMessage("startflickr");
 		}
 		
-		// No latch here, so message 13 restarts every frame while health stays below 20.
-		if(health < 20){
+		if(health < 20 && hasSaid13 == false){
+			hasSaid13 = true;
 			notify.SendMessage("play_message", 13);
 			GameObject.Find("TDList").SendMessage("startflickr");
 		}

@@ -242,9 +242,13 @@ public class JobTests
 		game.Do("walk pose_table", "wait 1");
 		Assert.True(door.door_position <= 0);
 		Assert.True(game.WaitFor(() => door.door_state == 1, 90));
+		frenemy_AI_2 pryer = Game.Get<door_trigger_0>("triggerZoneUp").nearbot.GetComponent<frenemy_AI_2>();
 		game.Do("wait 3");
 		Assert.InRange(door.door_position, 0.2f, 0.4f);
-		frenemy_AI_2 pryer = Game.Get<door_trigger_0>("triggerZoneUp").nearbot.GetComponent<frenemy_AI_2>();
+		// The robot's move to the door takes five seconds.
+		Assert.Equal(1, pryer.tween_state);
+		game.Do("wait 2.1");
+		Assert.Equal(3, pryer.tween_state);
 		for (int i = 0; i < 5 && !pryer.amIDead; i++) game.Do("walk door_target", "press space", "wait 0.5");
 		Assert.True(pryer.amIDead);
 		Assert.Equal(0, door.door_state);

@@ -83,6 +83,32 @@ public class RuleTests
 	}
 
 	[Fact]
+	public void TheSpawnerRunsEachPhaseThenStaysOnTheLast()
+	{
+		Game game = Game.House(0);
+		MasterSpawner spawner = Game.Get<MasterSpawner>("MasterSpawner");
+		spawner.timeTilWave = 0;
+		spawner.painLengthInWaves = new int[] { 1, 1, 1 };
+		spawner.painWaveSeperation = new int[] { 1, 1, 1 };
+		game.Do("wait 4");
+		Assert.Equal(2, spawner.painIndex);
+		Assert.Equal(0, spawner.painLengthInWaves[2]);
+		Assert.DoesNotContain(game.printed, line => line.Contains("Exception"));
+	}
+
+	[Fact]
+	public void RossumsLastWarningPlaysOnceAndEnds()
+	{
+		Game game = Game.House(0);
+		game.Do("wait 6");
+		Game.Get<rossum_attack_zone>("rossum").health = 19;
+		game.Do("wait 1");
+		Assert.Contains(">>YOU CANNOT WIN", Game.Screen());
+		game.Do("wait 8");
+		Assert.DoesNotContain(">>YOU CANNOT WIN", Game.Screen());
+	}
+
+	[Fact]
 	public void TheMusicLayersFollowTheDeepestZoneWithRobots()
 	{
 		Game game = Game.House(1);

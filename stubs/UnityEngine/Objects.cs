@@ -296,7 +296,9 @@ namespace UnityEngine
 			return null;
 		}
 
-		public void LookAt(Transform target) { rotation = Quaternion.LookRotation(target.position - position); }
+		public void LookAt(Transform target) { LookAt(target.position); }
+
+		public void LookAt(Vector3 point) { rotation = Quaternion.LookRotation(point - position); }
 
 		internal void Collect(List<GameObject> into)
 		{
