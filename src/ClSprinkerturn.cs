@@ -17,7 +17,7 @@ public class ClSprinkerturn : MonoBehaviour
 		if (cRotation < -45f) {
 			cDirection = 1f;
 		}
-		cRotation = cRotation + cDirection*Time.smoothDeltaTime*cSpeed;
+		if (cEnabled) cRotation = cRotation + cDirection*Time.smoothDeltaTime*cSpeed;
 		cTickSpeed = cTickSpeed - Time.smoothDeltaTime;
 		
 		// The angle advances every step, but the transform is written only when the tick runs out,

@@ -113,7 +113,8 @@ public class Diningroom_zone_activate : MonoBehaviour {
 		
 	}
 	
-	public void OnTriggerExit() {
+	public void OnTriggerExit(Collider col) {
+		if(col.name != "player") return;
 		inrange = false;
 		hitcount = 0;
 		spacebar_depressed = false;

@@ -137,8 +137,8 @@ public class SprinklerZone : MonoBehaviour {
 	public void OnTriggerExit (Collider col) {
 		if(col.name == "player") {
 			show_preview = false;
-			// Cleared on exit, so re-entering with space held places at once.
-			spacebar_depressed = false;
+			// Set on exit, so re-entering with space held waits for a fresh press.
+			spacebar_depressed = true;
 		}
 	}
 }

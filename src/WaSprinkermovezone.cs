@@ -16,7 +16,7 @@ public class WaSprinkermovezone : MonoBehaviour
 		if (cPos < -45f) {
 			cDirection = 1f;
 		}
-		cPos = cPos + cDirection*Time.smoothDeltaTime*cSpeed;
+		if (cEnabled) cPos = cPos + cDirection*Time.smoothDeltaTime*cSpeed;
 		float posz;
 		// cPos sweeps about ±45, giving a local x of about ∓4.5 with the sign flipped.
 		posz = -cPos/10f;

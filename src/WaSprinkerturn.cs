@@ -16,7 +16,7 @@ public class WaSprinkerturn : MonoBehaviour
 		if (cRotation < -45f) {
 			cDirection = 1f;
 		}
-		cRotation = cRotation + cDirection*Time.smoothDeltaTime*cSpeed;
+		if (cEnabled) cRotation = cRotation + cDirection*Time.smoothDeltaTime*cSpeed;
 		float rotz;
 		rotz = cRotation;
 		// Works on world angles. z is overwritten each step, sweeping between about -45 and 45

@@ -126,9 +126,10 @@ public class fireplace_zone_activate : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Any collider leaving resets the tap count, not only the player.
+	/// Only the player leaving resets the tap count.
 	/// </summary>
-	public void OnTriggerExit () {
+	public void OnTriggerExit (Collider col) {
+		if(col.name != "player") return;
 		inrange = false;
 		hitcount = 0;
 		spacebar_depressed = false;

@@ -23,9 +23,10 @@ public class machine_activate : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Any collider leaving clears inrange, not only the player.
+	/// Only the player leaving clears inrange.
 	/// </summary>
-	public void OnTriggerExit () {
+	public void OnTriggerExit (Collider col) {
+		if(col.name != "player") return;
 		inrange = false;
 	}		
 }

@@ -158,9 +158,10 @@ public class stove_zone_activate : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Any collider leaving resets range and the press count, not only the player.
+	/// Only the player leaving resets range and the press count.
 	/// </summary>
 	public void OnTriggerExit (Collider col){
+		if(col.name != "player") return;
 		inrange = false;
 		hitcount = 0;
 		spacebar_depressed = false;

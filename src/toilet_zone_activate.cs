@@ -176,8 +176,9 @@ public class toilet_zone_activate : MonoBehaviour {
 	/// <summary>
 	/// Leaving the zone drops partial progress, so the presses must all be made in one visit.
 	/// </summary>
-	public void OnTriggerExit()
+	public void OnTriggerExit(Collider col)
 	{
+		if(col.name != "player") return;
 		inrange = false;
 		hitcount = 0;
 		spacebar_depressed = false;

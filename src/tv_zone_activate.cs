@@ -171,8 +171,9 @@ public class tv_zone_activate : MonoBehaviour {
 		}
 	}
 	
-	public void OnTriggerExit()
+	public void OnTriggerExit(Collider col)
 	{
+		if(col.name != "player") return;
 		inrange = false;
 		hitcount = 0;
 		spacebar_depressed = false;

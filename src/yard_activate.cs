@@ -23,8 +23,9 @@ public class yard_activate : MonoBehaviour {
 		}
 	}
 	
-	public void OnTriggerExit()
+	public void OnTriggerExit(Collider col)
 	{
+		if(col.name != "player") return;
 		// Unlike the other zones, leaving does not send locate_player 0.
 		inrange = false;
 	}

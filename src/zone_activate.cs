@@ -88,9 +88,8 @@ public class zone_activate : MonoBehaviour {
 			if (hitcount > number_of_hits)
 			{
 				ZoneState = 0;
-				// The timer is not reset, so a timer already past the new delay breaks the station
-				// again on the next frame.
 				wait_time = Random.Range(5, 10);
+				timer = 0;
 				hitcount = 0;
 
 				//Set the job
@@ -108,8 +107,9 @@ public class zone_activate : MonoBehaviour {
 		}
 	}
 	
-	public void OnTriggerExit()
+	public void OnTriggerExit(Collider col)
 	{
+		if(col.name != "player") return;
 		inrange = false;
 		hitcount = 0;
 		spacebar_depressed = false;

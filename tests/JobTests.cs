@@ -175,7 +175,13 @@ public class JobTests
 		Assert.Contains("wavy sprinkler", Game.Screen());
 		game.Do("walk sprinkler_zone_A");
 		Assert.True(GameObject.Find("wavy_preview_A").activeInHierarchy);
-		game.Do("press space");
+		// Coming back into the zone with space held places nothing until a fresh press.
+		game.Do("walk waypoint_yard");
+		Input.SetKey(KeyCode.Space, true);
+		game.Do("walk sprinkler_zone_A", "wait 0.1");
+		Input.SetKey(KeyCode.Space, false);
+		Assert.Null(GameObject.Find("wavy_sprinkler(Clone)"));
+		game.Do("wait 0.1", "press space");
 		Assert.NotNull(GameObject.Find("wavy_sprinkler(Clone)"));
 		Assert.Equal(0, Game.Player.player_carry);
 		Assert.Equal(1, scorekeeper.st_wavy);

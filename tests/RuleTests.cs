@@ -50,6 +50,20 @@ public class RuleTests
 	}
 
 	[Fact]
+	public void ARobotPassingThroughAStationLeavesThePlayersVisitAsItWas()
+	{
+		Game game = Game.House(1);
+		Diningroom_zone_activate table = Game.Get<Diningroom_zone_activate>("diningroom");
+		game.Do("wait 30.5", "walk diningroom", "press space 3");
+		Object.Instantiate(Game.Get<f_controller_1>("spawner_A").bot, table.transform.position, Quaternion.identity);
+		game.Do("wait 3");
+		Assert.True(table.inrange);
+		game.Do("press space 3");
+		Assert.Equal(0, table.ZoneState);
+		Assert.Equal(1, scorekeeper.st_total_dusting);
+	}
+
+	[Fact]
 	public void ARobotAtZeroHealthTakesNoMoreHitsAndItsMetalVanishes()
 	{
 		Game game = Game.House(0);
