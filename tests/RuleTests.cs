@@ -76,10 +76,9 @@ public class RuleTests
 		float health = ai.health;
 		bot.SendMessage("damage", 50);
 		Assert.Equal(health, ai.health);
-		game.Do("wait 0.7");
+		Assert.True(game.WaitFor(() => GameObject.Find("metal(Clone)") != null, 0.7f));
 		Assert.Equal(1, scorekeeper.st_bots_destroyed);
 		float dropped = Time.time;
-		Assert.NotNull(GameObject.Find("metal(Clone)"));
 		Assert.True(game.WaitFor(() => GameObject.Find("metal(Clone)") == null, 31));
 		Assert.InRange(Time.time - dropped, 29.9f, 30.1f);
 	}
