@@ -34,11 +34,11 @@ public class MM_ButtonToggle : MonoBehaviour
 			SendMessageUpwards("NextPage");
 		}
 		else if (mButIndex == 4)
-			SendMessageUpwards("ChangeQuality", 0);
+			SendMessageUpwards("ChangeQuality", 0f);
 		else if (mButIndex == 5)
-			SendMessageUpwards("ChangeQuality", 1);
+			SendMessageUpwards("ChangeQuality", 1f);
 		else if (mButIndex == 6)
-			SendMessageUpwards("ChangeQuality", 2);
+			SendMessageUpwards("ChangeQuality", 2f);
 		else if (mButIndex == 7)
 			SendMessageUpwards("ChangeSFXVolume", 0f);
 		else if (mButIndex == 8)

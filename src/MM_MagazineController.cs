@@ -143,8 +143,10 @@ public class MM_MagazineController : MonoBehaviour {
 			for (int i = 0; i < 13; i++) page3Buttons[i].SendMessage("mMoveDown");
 		}
 		else if(currentPage == 1) {
-			// page2Buttons rise 0.3 s late, after the page turn has started.
+			// page2Buttons rise 0.3 s late, after the page turn has started, unless the page has
+			// turned on by then.
 			yield return new WaitForSeconds (0.3f);
+			if(currentPage != 1) yield break;
 			aButtons[0].renderer.enabled = true;
 			aButtons[1].renderer.enabled = true;
 			page2Buttons[0].SendMessage("mMoveUp");

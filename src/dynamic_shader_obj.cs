@@ -31,6 +31,8 @@ public class dynamic_shader_obj : MonoBehaviour {
 				current_state = next_state;
 				transition_index = 0;
 			}
+		}else {
+			transition_index = 0;
 		}
 		// The material is written every frame even when no transition is running.
 		renderer.material.SetColor("_SpecColor",Color.Lerp(spec[current_state],spec[next_state],transition_index));

@@ -101,7 +101,7 @@ public class notify_sys_0 : MonoBehaviour
 		fireplace_intro[2] = "Don't worry about getting too close to the flames.";
         fireplace_intro[3] = "We are impervious to fire!   Isn't that nice?";
         
-        toilet_intro = new string[5];
+        toilet_intro = new string[4];
 		toilet_intro[0] = "Proceed to the bathroom and plunge the toilet.";
 		toilet_intro[1] = "Unfortunately, the toilet is an unreliable model.";
 		toilet_intro[2] = "It breaks down so often that it seems to have a mind of its own.";
@@ -200,10 +200,12 @@ public class notify_sys_0 : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Runs only once: after start_timer counts down, it picks the intro set or the reboot line,
-	/// depending on the tutEnabled preference.
+	/// The pick runs only once: after start_timer counts down, it picks the intro set or the reboot
+	/// line, depending on the tutEnabled preference.
 	/// </summary>
 	public virtual void Update () {
+		// Advanced here, once a frame, since OnGUI can run several times a frame.
+		timer += Time.deltaTime;
 		if(intro_flag){
 			if(start_timer <= 0){
 				// An unset preference reads as 0, so a missing tutEnabled key skips the tutorial
@@ -230,10 +232,6 @@ public class notify_sys_0 : MonoBehaviour
 		}
 	}
 	
-	/// <summary>
-	/// OnGUI can fire several times per frame (layout plus each input event), so timer advances
-	/// more than once per frame and messages stay up for less than message_time of real time.
-	/// </summary>
 	public virtual void OnGUI () {
 		
 		GUI.skin = newSkin;
@@ -242,7 +240,6 @@ public class notify_sys_0 : MonoBehaviour
 		
 		// Timer is also reset by play_message, so a new set always starts with a full display
 		// period for its first line.
-		timer += Time.deltaTime;
 		
 		// For example, with message_time 8 and a 13-line intro, line 12 shows from about 96s to
 		// 104s. After that current_message becomes 13, the label stops, and stopflickr is sent.

@@ -23,6 +23,13 @@ public class JobTests
 		Assert.Equal(2, mm.currentPage);
 		Assert.True(GameObject.Find("quality_marker").renderer.enabled);
 		Assert.Equal(0.05f, GameObject.Find("music_50").transform.localPosition.y);
+
+		// A second forward click before page 1's buttons rise leaves page 2 laid out as page 2.
+		game = new Game(-1);
+		game.Do("wait 0.1", "click arrow_forward", "wait 0.26", "click arrow_forward", "wait 0.5");
+		Assert.Equal(2, Game.Get<MM_MagazineController>("magazine").currentPage);
+		Assert.Equal(-1f, GameObject.Find("button_start").transform.localPosition.y);
+		Assert.Equal(0.05f, GameObject.Find("music_50").transform.localPosition.y);
 	}
 
 	[Fact]
