@@ -37,7 +37,8 @@ public class MasterSpawner : MonoBehaviour {
 	// Update is called once per frame
 	public void Update () {
         bool ass = true;
-        // Once the countdown ends, each frame either launches a wave or moves to the next phase.
+        // Once the countdown ends, each frame either launches a wave or moves to the next phase,
+        // until the last phase has no waves left.
         // After a phase change the timer is still below zero, so the next phase's first wave fires
         // one frame later. Example: 2 waves at 30 s spacing give waves at 0 s and 30 s, and the
         // next phase starts at about 60 s.
