@@ -11,24 +11,24 @@ public class MM_ArrowTurn : MonoBehaviour
 	public virtual void FixedUpdate()
 	{
 		// Once y exceeds 360 it is wrapped back down, then turned by about 50 degrees per second.
-		if (!(((Component)this).transform.eulerAngles.y <= 360f))
+		if (!(transform.eulerAngles.y <= 360f))
 		{
-			float wrappedY = ((Component)this).transform.eulerAngles.y - 360f;
-			Vector3 wrappedAngles = ((Component)this).transform.eulerAngles;
+			float wrappedY = transform.eulerAngles.y - 360f;
+			Vector3 wrappedAngles = transform.eulerAngles;
 			wrappedAngles.y = wrappedY;
-			((Component)this).transform.eulerAngles = wrappedAngles;
+			transform.eulerAngles = wrappedAngles;
 		}
-		float turnedY = ((Component)this).transform.eulerAngles.y + Time.smoothDeltaTime * 50f;
-		Vector3 turnedAngles = ((Component)this).transform.eulerAngles;
+		float turnedY = transform.eulerAngles.y + Time.smoothDeltaTime * 50f;
+		Vector3 turnedAngles = transform.eulerAngles;
 		turnedAngles.y = turnedY;
-		((Component)this).transform.eulerAngles = turnedAngles;
+		transform.eulerAngles = turnedAngles;
 	}
 
 	public virtual void MoveToPos(float posz)
 	{
-		Vector3 position = ((Component)this).transform.localPosition;
+		Vector3 position = transform.localPosition;
 		position.z = posz;
-		((Component)this).transform.localPosition = position;
+		transform.localPosition = position;
 	}
 
 	public virtual void Main()

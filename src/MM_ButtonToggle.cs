@@ -63,17 +63,17 @@ public class MM_ButtonToggle : MonoBehaviour
 
 	public virtual void mMoveUp()
 	{
-		Vector3 position = ((Component)this).transform.localPosition;
+		Vector3 position = transform.localPosition;
 		position.y = mButOffset;
-		((Component)this).transform.localPosition = position;
+		transform.localPosition = position;
 	}
 
 	public virtual void mMoveDown()
 	{
-		Vector3 position = ((Component)this).transform.localPosition;
+		Vector3 position = transform.localPosition;
 		// mMoveUp raises the button to mButOffset; mMoveDown always drops it to y = -1.
 		position.y = -1f;
-		((Component)this).transform.localPosition = position;
+		transform.localPosition = position;
 	}
 
 	public virtual void Main()

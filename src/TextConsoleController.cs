@@ -50,7 +50,7 @@ public class TextConsoleController : MonoBehaviour
 					// currentChar and currentText are never reset, so this component is meant to
 					// print one line only.
 					currentChar = checked(currentChar + 1);
-					((GUIText)guiText).text = currentText;
+					guiText.text = currentText;
 				}
 				else
 				{

@@ -48,14 +48,14 @@ public class newMusicManager : MonoBehaviour
 			globalMusicVolume = PlayerPrefs.GetFloat("musicVolume");
 		else
 			globalMusicVolume = 1f;
-		((AudioSource)mTrack1.audio).volume = globalMusicVolume * mTVolume[0];
-		((AudioSource)mTrack2.audio).volume = 0;
-		((AudioSource)mTrack3.audio).volume = 0;
-		((AudioSource)mTrack4.audio).volume = 0;
-		((AudioSource)mTrack1.audio).Play();
-		((AudioSource)mTrack2.audio).Play();
-		((AudioSource)mTrack3.audio).Play();
-		((AudioSource)mTrack4.audio).Play();
+		mTrack1.audio.volume = globalMusicVolume * mTVolume[0];
+		mTrack2.audio.volume = 0;
+		mTrack3.audio.volume = 0;
+		mTrack4.audio.volume = 0;
+		mTrack1.audio.Play();
+		mTrack2.audio.Play();
+		mTrack3.audio.Play();
+		mTrack4.audio.Play();
 	}
 
 	/// <summary>
@@ -75,31 +75,31 @@ public class newMusicManager : MonoBehaviour
 			numBotsZone2 = 0;
 		if (numBotsZone3 < 0)
 			numBotsZone3 = 0;
-		((AudioSource)mTrack1.audio).volume = globalMusicVolume * mTVolume[0];
+		mTrack1.audio.volume = globalMusicVolume * mTVolume[0];
 		// The layers stack: zone 3 also turns on tracks 3 and 2, and zone 2 turns on track 2, so
 		// deeper zones never lose the lower layers.
 		if (numBotsZone1 > 0)
-			((AudioSource)mTrack2.audio).volume = globalMusicVolume * mTVolume[1];
+			mTrack2.audio.volume = globalMusicVolume * mTVolume[1];
 		else
-			((AudioSource)mTrack2.audio).volume = 0;
+			mTrack2.audio.volume = 0;
 		if (numBotsZone2 > 0)
 		{
-			((AudioSource)mTrack3.audio).volume = globalMusicVolume * mTVolume[2];
-			((AudioSource)mTrack2.audio).volume = globalMusicVolume * mTVolume[1];
+			mTrack3.audio.volume = globalMusicVolume * mTVolume[2];
+			mTrack2.audio.volume = globalMusicVolume * mTVolume[1];
 		}
 		else
 		{
-			((AudioSource)mTrack3.audio).volume = 0;
+			mTrack3.audio.volume = 0;
 		}
 		if (numBotsZone3 > 0)
 		{
-			((AudioSource)mTrack4.audio).volume = globalMusicVolume * mTVolume[3];
-			((AudioSource)mTrack3.audio).volume = globalMusicVolume * mTVolume[2];
-			((AudioSource)mTrack2.audio).volume = globalMusicVolume * mTVolume[1];
+			mTrack4.audio.volume = globalMusicVolume * mTVolume[3];
+			mTrack3.audio.volume = globalMusicVolume * mTVolume[2];
+			mTrack2.audio.volume = globalMusicVolume * mTVolume[1];
 		}
 		else
 		{
-			((AudioSource)mTrack4.audio).volume = 0;
+			mTrack4.audio.volume = 0;
 		}
 		// These copies only expose the static counts in the Inspector.
 		printNumBotsZone1 = numBotsZone1;

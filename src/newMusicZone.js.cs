@@ -18,9 +18,9 @@ public class newMusicZone : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerEnter(Collider col)
 	{
-		if (((GameObject)((Component)col).gameObject).tag == "FBOT")
+		if (col.gameObject.tag == "FBOT")
 		{
-			object obj = ((Collider)col).GetComponent(typeof(frenemy_AI_2));
+			object obj = col.GetComponent(typeof(frenemy_AI_2));
 			if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(obj, "amIDead"), false))
 			{
 				if (zoneType == 1)
@@ -30,7 +30,7 @@ public class newMusicZone : MonoBehaviour
 						// enter_zone is sent after the count changes, presumably to update
 						// current_zone so that re-entering the same trigger does not count again.
 						newMusicManager.numBotsZone1 = checked(newMusicManager.numBotsZone1 + 1);
-						((Component)col).SendMessage("enter_zone", zoneType, SendMessageOptions.DontRequireReceiver);
+						col.SendMessage("enter_zone", zoneType, SendMessageOptions.DontRequireReceiver);
 					}
 				}
 				else if (zoneType == 2)
@@ -41,14 +41,14 @@ public class newMusicZone : MonoBehaviour
 						// Moving into zone 2 moves the robot's count from zone 1, so every robot
 						// is counted in exactly one zone.
 						newMusicManager.numBotsZone1 = checked(newMusicManager.numBotsZone1 - 1);
-						((Component)col).SendMessage("enter_zone", zoneType, SendMessageOptions.DontRequireReceiver);
+						col.SendMessage("enter_zone", zoneType, SendMessageOptions.DontRequireReceiver);
 					}
 				}
 				else if (zoneType == 3 && RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(obj, "current_zone"), 2))
 				{
 					newMusicManager.numBotsZone3 = checked(newMusicManager.numBotsZone3 + 1);
 					newMusicManager.numBotsZone2 = checked(newMusicManager.numBotsZone2 - 1);
-					((Component)col).SendMessage("enter_zone", zoneType, SendMessageOptions.DontRequireReceiver);
+					col.SendMessage("enter_zone", zoneType, SendMessageOptions.DontRequireReceiver);
 				}
 			}
 		}

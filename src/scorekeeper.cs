@@ -7,7 +7,7 @@ using UnityEngine;
 [System.Serializable]
 public class scorekeeper : MonoBehaviour {
 	
-	public object player_comp;
+	public player_script_v1 player_comp;
 	
 	public static int st_bots_destroyed;
 	public static int st_total_chores;
@@ -52,7 +52,7 @@ public class scorekeeper : MonoBehaviour {
 		
 		// Total is rebuilt from the five parts rather than incremented, so it always equals their
 		// sum.
-		st_total_chores = st_total_stove + st_total_dusting + st_total_fireplace + st_total_toilet + st_total_TV;;
+		st_total_chores = st_total_stove + st_total_dusting + st_total_fireplace + st_total_toilet + st_total_TV;
 	}
 	
 	public void dead_bot(){
@@ -73,9 +73,8 @@ public class scorekeeper : MonoBehaviour {
 	}
 	
 	public void Start(){
-		// Cached as object, so every read below casts back to player_script_v1; the lookup needs
-		// an object named "player" that carries that component.
-		player_comp = GameObject.Find("player").GetComponent(typeof(player_script_v1));
+		// The lookup needs an object named "player" that carries player_script_v1.
+		player_comp = GameObject.Find("player").GetComponent(typeof(player_script_v1)) as player_script_v1;
 		
 	}
 	
@@ -108,16 +107,16 @@ public class scorekeeper : MonoBehaviour {
 		
 		// Max and min are exclusive branches, so a frame can report only one of them; min starts
 		// at 0 and only moves once the score goes negative.
-		if(((player_script_v1)player_comp).score > st_max_score){
+		if(player_comp.score > st_max_score){
 			
-			st_max_score = (int)((player_script_v1)player_comp).score;
+			st_max_score = player_comp.score;
 			
 			Application.ExternalCall("kongregate.stats.submit", "max_score",st_max_score);
 			
 		}
-		else if(((player_script_v1)player_comp).score < st_min_score){
+		else if(player_comp.score < st_min_score){
 			
-			st_min_score = (int)((player_script_v1)player_comp).score;
+			st_min_score = player_comp.score;
 			
 			Application.ExternalCall("kongregate.stats.submit", "min_score", st_min_score);
 			
@@ -125,9 +124,9 @@ public class scorekeeper : MonoBehaviour {
 		
 		// make sure max metal is recorded!
 			
-		if(((player_script_v1)player_comp).metal > st_max_metal){
+		if(player_comp.metal > st_max_metal){
 			
-			st_max_metal = (int)((player_script_v1)player_comp).metal;
+			st_max_metal = player_comp.metal;
 			
 			Application.ExternalCall("kongregate.stats.submit", "max_metal",st_max_metal);
 			

@@ -18,8 +18,8 @@ public class sfxActions : MonoBehaviour
 	/// </summary>
 	public virtual void playSndIndex(float clipindex)
 	{
-		((AudioSource)audio).volume = sfxManager.globalSFXVolume * localVolume[(int)clipindex];
-		((AudioSource)audio).PlayOneShot(audioClips[(int)clipindex]);
+		audio.volume = sfxManager.globalSFXVolume * localVolume[(int)clipindex];
+		audio.PlayOneShot(audioClips[(int)clipindex]);
 	}
 
 	public virtual void Main()

@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using Component = UnityEngine.Component;
-using Object = UnityEngine.Object;
 
 [Serializable]
 public class sfxBoilingWater : MonoBehaviour
@@ -33,25 +31,25 @@ public class sfxBoilingWater : MonoBehaviour
 			// Lerp gets close but may not land exactly on the target, so this branch can go on
 			// running every step.
 			bwVolume = Mathf.Lerp(bwVolume, targetVolume, Time.smoothDeltaTime * 3);
-			((AudioSource)((Component)this).audio).volume = bwVolume * sfxManager.globalSFXVolume;
+			audio.volume = bwVolume * sfxManager.globalSFXVolume;
 		}
 	}
 
 	public virtual void OnTriggerEnter(Collider col)
 	{
-		if (((Object)col).name == "player")
+		if (col.name == "player")
 			isInside = true;
 	}
 
 	public virtual void OnTriggerExit(Collider col)
 	{
-		if (((Object)col).name == "player")
+		if (col.name == "player")
 			isInside = false;
 	}
 
 	public virtual void Start()
 	{
-		((AudioSource)((Component)this).audio).Play();
+		audio.Play();
 	}
 
 	public virtual void Main()

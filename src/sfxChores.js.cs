@@ -13,8 +13,8 @@ public class sfxChores : MonoBehaviour
 	/// </summary>
 	public virtual void playSoundAtVolume(float vol)
 	{
-		((AudioSource)audio).volume = vol;
-		((AudioSource)audio).Play();
+		audio.volume = vol;
+		audio.Play();
 	}
 
 	public virtual void Main()

@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using Component = UnityEngine.Component;
-using Object = UnityEngine.Object;
 
 [Serializable]
 public class sfxSprinkler : MonoBehaviour
@@ -31,25 +29,25 @@ public class sfxSprinkler : MonoBehaviour
 		if (bwVolume != targetVolume)
 		{
 			bwVolume = Mathf.Lerp(bwVolume, targetVolume, Time.smoothDeltaTime * 3);
-			((AudioSource)((Component)this).audio).volume = bwVolume * sfxManager.globalSFXVolume;
+			audio.volume = bwVolume * sfxManager.globalSFXVolume;
 		}
 	}
 
 	public virtual void OnTriggerStay(Collider col)
 	{
-		if (((Object)col).name == "player")
+		if (col.name == "player")
 			isInside = false;
 	}
 
 	public virtual void OnTriggerExit(Collider col)
 	{
-		if (((Object)col).name == "player")
+		if (col.name == "player")
 			isInside = true;
 	}
 
 	public virtual void Start()
 	{
-		((AudioSource)((Component)this).audio).Play();
+		audio.Play();
 	}
 
 	public virtual void Main()

@@ -53,7 +53,7 @@ public class to_do_3 : MonoBehaviour {
 	
 	public Texture2D score_box;
 	
-	public object p;
+	public player_script_v1 player_comp;
 	
 	public float sprinkler_message_wait_time;
 	
@@ -61,8 +61,7 @@ public class to_do_3 : MonoBehaviour {
 	
 	public void Start () {
 		 
-		// Cached as object and cast to player_script_v1 on every read in OnGUI.
-		p=GameObject.Find("player").GetComponent(typeof(player_script_v1));
+		player_comp=GameObject.Find("player").GetComponent(typeof(player_script_v1)) as player_script_v1;
 		
 		todo = new int[menu_items];
 		
@@ -185,9 +184,9 @@ public class to_do_3 : MonoBehaviour {
 	   		
 	   		GUI.Label(new Rect(Screen.width-300,-6,score_box.width*.75f,score_box.height*.75f), score_box);
 	   		
-	   		GUI.Label(new Rect(Screen.width-270,5,400,35), "S.C.O.R.E. " + ((player_script_v1)p).score);
+	   		GUI.Label(new Rect(Screen.width-270,5,400,35), "S.C.O.R.E. " + player_comp.score);
 	   		
-	   		GUI.Label(new Rect(Screen.width-170,40,200,30), ""+((player_script_v1)p).metal);
+	   		GUI.Label(new Rect(Screen.width-170,40,200,30), ""+player_comp.metal);
 			
 			if (paused == true) {
 				// Held at 0 every GUI pass while paused, even if something else changes timeScale.
