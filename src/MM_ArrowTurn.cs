@@ -13,14 +13,12 @@ public class MM_ArrowTurn : MonoBehaviour
 		// Once y exceeds 360 it is wrapped back down, then turned by about 50 degrees per second.
 		if (!(transform.eulerAngles.y <= 360f))
 		{
-			float wrappedY = transform.eulerAngles.y - 360f;
 			Vector3 wrappedAngles = transform.eulerAngles;
-			wrappedAngles.y = wrappedY;
+			wrappedAngles.y -= 360f;
 			transform.eulerAngles = wrappedAngles;
 		}
-		float turnedY = transform.eulerAngles.y + Time.smoothDeltaTime * 50f;
 		Vector3 turnedAngles = transform.eulerAngles;
-		turnedAngles.y = turnedY;
+		turnedAngles.y += Time.smoothDeltaTime * 50f;
 		transform.eulerAngles = turnedAngles;
 	}
 

@@ -19,8 +19,7 @@ public class MM_BackwardArrowClick : MonoBehaviour
 	/// </summary>
 	public virtual void OnMouseUp()
 	{
-		bool condition = true;
-		if (canclick == condition)
+		if (canclick)
 		{
 			canclick = false;
 			clickcurrent = 0.25f;

@@ -18,8 +18,7 @@ public class MM_ForwardArrowClick : MonoBehaviour
 	/// </summary>
 	public virtual void OnMouseUp()
 	{
-		bool condition = true;
-		if (canclick == condition)
+		if (canclick)
 		{
 			canclick = false;
 			clickcurrent = 0.25f;

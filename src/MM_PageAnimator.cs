@@ -25,11 +25,11 @@ public class MM_PageAnimator : MonoBehaviour {
 		// The drop by pOffset waits 0.8 s until the open animation has progressed, while TurnBack
 		// lifts the page at once; the two offsets cancel out.
 		yield return new WaitForSeconds (0.8f);
-		transform.position = transform.position = new Vector3(transform.position.x,transform.position.y - pOffset,transform.position.z);
+		transform.position = new Vector3(transform.position.x,transform.position.y - pOffset,transform.position.z);
 	}
 	public virtual void  TurnBack (){
 		animation.Play("close");
-		transform.position = transform.position = new Vector3(transform.position.x,transform.position.y + pOffset,transform.position.z);
+		transform.position = new Vector3(transform.position.x,transform.position.y + pOffset,transform.position.z);
 	}
 	public virtual void  Main (){}
 }

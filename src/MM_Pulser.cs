@@ -17,7 +17,7 @@ public class MM_Pulser : MonoBehaviour {
 		}else {
 			pulsetick = 0;
 		}
-		transform.localScale = transform.localScale = new Vector3(transform.localScale.x,0.03f + (Mathf.Sin(pulsetick) / 40),transform.localScale.z);
+		transform.localScale = new Vector3(transform.localScale.x,0.03f + (Mathf.Sin(pulsetick) / 40),transform.localScale.z);
 	}
 	public virtual void  Main (){}
 }

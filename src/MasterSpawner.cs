@@ -36,7 +36,6 @@ public class MasterSpawner : MonoBehaviour {
 	
 	// Update is called once per frame
 	public void Update () {
-        bool ass = true;
         // Once the countdown ends, each frame either launches a wave or moves to the next phase,
         // until the last phase has no waves left.
         // After a phase change the timer is still below zero, so the next phase's first wave fires
@@ -48,7 +47,7 @@ public class MasterSpawner : MonoBehaviour {
                 
                 // Every selected path gets the same phase settings. The setters must be sent
                 // before SpawnWave.
-                if (painIsSpawnA[painIndex] == ass)
+                if (painIsSpawnA[painIndex])
                 {
                     print("Spawning Wave on A Path");
                     SpawnerA.SendMessage("SetNumBots0", numBots0[painIndex]);
@@ -60,7 +59,7 @@ public class MasterSpawner : MonoBehaviour {
                     SpawnerA.SendMessage("SetBetweenBots", botTimeApart[painIndex]);
                     SpawnerA.SendMessage("SpawnWave");
                 }
-                if (painIsSpawnB[painIndex] == ass)
+                if (painIsSpawnB[painIndex])
                 {
                     print("Spawning Wave on A Path");
                     SpawnerB.SendMessage("SetNumBots0", numBots0[painIndex]);
@@ -72,7 +71,7 @@ public class MasterSpawner : MonoBehaviour {
                     SpawnerB.SendMessage("SetBetweenBots", botTimeApart[painIndex]);
                     SpawnerB.SendMessage("SpawnWave");
                 }
-                if (painIsSpawnC[painIndex] == ass)
+                if (painIsSpawnC[painIndex])
                 {
                     print("Spawning Wave on A Path");
                     SpawnerC.SendMessage("SetNumBots0", numBots0[painIndex]);

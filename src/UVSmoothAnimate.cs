@@ -11,13 +11,12 @@ public class UVSmoothAnimate : MonoBehaviour {
 		var UcoordToMove = ( Time.time * scrollSpeedU) % 1; //Set The Animated Value
 		var VcoordToMove = ( Time.time * scrollSpeedV) % 1;
 		
-		var ass = true;
 		// With both flags false no offset is written and the last one stays.
-		if (u==ass && v == ass)
+		if (u && v)
 			renderer.material.SetTextureOffset ("_MainTex",  new Vector2 (UcoordToMove,VcoordToMove));
-		else if (u==ass)
+		else if (u)
 			renderer.material.SetTextureOffset ("_MainTex",  new Vector2 (UcoordToMove,0));
-		else if (v==ass)
+		else if (v)
 			renderer.material.SetTextureOffset ("_MainTex",  new Vector2 (0,VcoordToMove));
 	}
 }

@@ -55,9 +55,9 @@ public class door_0 : MonoBehaviour {
 				break;
 		}
 		float distance = Mathf.Lerp(together,apart,door_position);
-		dA.transform.localPosition = dA.transform.localPosition = new Vector3(dA.transform.localPosition.x,dA.transform.localPosition.y,distance);
+		dA.transform.localPosition = new Vector3(dA.transform.localPosition.x,dA.transform.localPosition.y,distance);
 		float distance2 = Mathf.Lerp(together,apart,door_position) * -1;
-		dB.transform.localPosition = dB.transform.localPosition = new Vector3(dB.transform.localPosition.x,dB.transform.localPosition.y,distance2);
+		dB.transform.localPosition = new Vector3(dB.transform.localPosition.x,dB.transform.localPosition.y,distance2);
 	}
 	
 	public virtual void  door_state_set ( int newstate  ){

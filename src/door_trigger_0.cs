@@ -28,8 +28,7 @@ public class door_trigger_0 : MonoBehaviour {
 	}
 	public virtual void  Update (){
 		if(trigger_door_state == 0) {
-			GameObject[] fbotclose = null;
-			fbotclose = GameObject.FindGameObjectsWithTag("FBOT");
+			GameObject[] fbotclose = GameObject.FindGameObjectsWithTag("FBOT");
 			// 100000 is a start value; with no "FBOT" objects nothing is chosen and the door stays
 			// unblocked.
 			float fbotclosedist = 100000;

@@ -34,7 +34,6 @@ public class frenemy_AI_1 : MonoBehaviour {
 	public void Start () {
 		
 		sound_controller = GameObject.Find("Sound Zones");
-		CharacterController controller = GetComponent<CharacterController>();
 	
 		
 	}
@@ -75,10 +74,9 @@ public class frenemy_AI_1 : MonoBehaviour {
 		if(moving && !at_door) {
 			transform.LookAt(target_array[current_target]);
 			rigidbody.velocity = Vector3.Normalize(transform.forward) * speed;
-			float tempy = 1.1f;
 			Vector3 pos=transform.position;
 			// The height is pinned to 1.1 every frame so the bot cannot climb or sink.
-			pos.y = tempy;
+			pos.y = 1.1f;
 			transform.position=pos;
 			
 
@@ -137,7 +135,7 @@ public class frenemy_AI_1 : MonoBehaviour {
 		if(health <= 0) {
 		// Score and drop happen on the same call as Destroy, since Destroy takes effect at the end
 		// of the frame.
-		Object metal = Instantiate(metal_drop, transform.position, transform.rotation);
+		Instantiate(metal_drop, transform.position, transform.rotation);
 		sound_controller.SendMessage("bot_destroyed", current_zone);
 		Destroy(gameObject); 
 		GameObject.Find("player").SendMessage("change_score", point_value);

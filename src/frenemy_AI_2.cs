@@ -115,9 +115,8 @@ public class frenemy_AI_2 : MonoBehaviour {
 			rot2.z = 0;
 			transform.rotation=rot2;
 			
-			float tempy = 1.1f;
 			Vector3 pos=transform.position;
-			pos.y = tempy;
+			pos.y = 1.1f;
 			transform.position=pos;
 			
 
@@ -254,7 +253,7 @@ public class frenemy_AI_2 : MonoBehaviour {
 		GameObject.Find("player").SendMessage("change_score", point_value);
 
 		// Score and metal are given only after the 0.6 second death animation.
-		Object metal = Instantiate(metal_drop, transform.position, transform.rotation);
+		Instantiate(metal_drop, transform.position, transform.rotation);
 		Destroy(gameObject);
 	}
 	

@@ -67,10 +67,9 @@ public class player_script_v1 : MonoBehaviour
 		
 		// Caps height at 1.2 so the character controller cannot climb onto objects.
 		if(transform.position.y > 1.2f){
-			float y = 1.2f;
-			Vector3 vec1 = this.transform.position;
-			y = (vec1.y = y);
-			this.transform.position = vec1;
+			Vector3 pos = this.transform.position;
+			pos.y = 1.2f;
+			this.transform.position = pos;
 		}
 		
 		idle_timer += Time.deltaTime;
@@ -201,11 +200,10 @@ public class player_script_v1 : MonoBehaviour
 								// its position and LookAt turns the player directly.
 								rotate_to.position = this.transform.position;
 								
-								float y = transform.position.y;
-								Vector3 vec1 = rotate_point.position;
-								y = (vec1.y = y);
+								Vector3 look_point = rotate_point.position;
+								look_point.y = transform.position.y;
 								
-								rotate_to.LookAt(vec1);
+								rotate_to.LookAt(look_point);
 								
 								if(transform.rotation != rotate_to.rotation){
 									tween_from = transform;
@@ -339,12 +337,11 @@ public class player_script_v1 : MonoBehaviour
 
 			this.rotate_to.position = this.transform.position;
 			
-			float y = this.transform.position.y;
-			Vector3 vec1 = this.rotate_point.position;
+			Vector3 look_point = this.rotate_point.position;
 
-			vec1.y = y;
+			look_point.y = this.transform.position.y;
 			
-			this.rotate_to.LookAt(vec1);
+			this.rotate_to.LookAt(look_point);
 			this.rotate_now = true;
 			
 			// Range(0, 3) yields 0, 1 or 2.

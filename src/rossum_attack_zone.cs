@@ -45,8 +45,6 @@ public class rossum_attack_zone : MonoBehaviour
 	
 	public virtual void Update () {
 		
-		bool inv = true;
-		
         timer += Time.deltaTime;
         
         noise_timer += Time.deltaTime;
@@ -125,7 +123,7 @@ public class rossum_attack_zone : MonoBehaviour
 				isdying = true;
 				GameObject.Find("Main Camera").SendMessage("EndThings");
 			}
-			if(isdying == inv){
+			if(isdying){
 				health = 0;
 			}
 		}  

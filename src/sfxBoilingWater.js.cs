@@ -21,8 +21,7 @@ public class sfxBoilingWater : MonoBehaviour
 	/// </summary>
 	public virtual void FixedUpdate()
 	{
-		bool condition = true;
-		if (isInside == condition)
+		if (isInside)
 			targetVolume = 0.5f;
 		else
 			targetVolume = 0;

@@ -21,8 +21,7 @@ public class sfxSprinkler : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		bool condition = true;
-		if (isInside == condition)
+		if (isInside)
 			targetVolume = 0.25f;
 		else
 			targetVolume = 0;
