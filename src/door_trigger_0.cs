@@ -32,11 +32,11 @@ public class door_trigger_0 : MonoBehaviour {
 			// 100000 is a start value; with no "FBOT" objects nothing is chosen and the door stays
 			// unblocked.
 			float fbotclosedist = 100000;
-			foreach (GameObject fbotdist  in  fbotclose) {
-				Vector3 dist = fbotdist.transform.position - transform.position;
+			foreach (GameObject bot  in  fbotclose) {
+				Vector3 dist = bot.transform.position - transform.position;
 				float searchdist = dist.magnitude;
 				if(searchdist < fbotclosedist) {
-					nearbot = fbotdist;
+					nearbot = bot;
 					fbotclosedist = searchdist;
 				}
 			}

@@ -33,20 +33,20 @@ public class f_controller_1 : MonoBehaviour {
 				if(numBots0>0)
 				{
 					numBots0 -= 1;
-					Transform bibi = (Transform) Instantiate(bot, transform.position, transform.rotation);
-					bibi.SendMessage("SetMySpeed", botSpeed0);
+					Transform spawned = (Transform) Instantiate(bot, transform.position, transform.rotation);
+					spawned.SendMessage("SetMySpeed", botSpeed0);
 				}
 				else if(numBots1>0)
 				{
 					numBots1 -= 1;
-					Transform bibibi = (Transform) Instantiate(botStetson, transform.position, transform.rotation);
-					bibibi.SendMessage("SetMySpeed", botSpeed1);
+					Transform spawned = (Transform) Instantiate(botStetson, transform.position, transform.rotation);
+					spawned.SendMessage("SetMySpeed", botSpeed1);
 				}
 				else if(numBots2>0)
 				{
 					numBots2 -= 1;
-					Transform bibibibi = (Transform) Instantiate(botGranny, transform.position, transform.rotation);
-					bibibibi.SendMessage("SetMySpeed", botSpeed2);
+					Transform spawned = (Transform) Instantiate(botGranny, transform.position, transform.rotation);
+					spawned.SendMessage("SetMySpeed", botSpeed2);
 				}else
 				{
 					// A tick with no bots left still waits one interval before the switch turns
@@ -89,27 +89,27 @@ public class f_controller_1 : MonoBehaviour {
 	}
 	
 	
-	public void SetbotSpeed0(float wBots) {
+	public void SetbotSpeed0(float wSpeed) {
 		
-		botSpeed0 = wBots;
-		
-	}
-	
-	public void SetbotSpeed1(float wBots) {
-		
-		botSpeed1 = wBots;
+		botSpeed0 = wSpeed;
 		
 	}
 	
-	public void SetbotSpeed2(float wBots) {
+	public void SetbotSpeed1(float wSpeed) {
 		
-		botSpeed2 = wBots;
+		botSpeed1 = wSpeed;
 		
 	}
 	
-	public void SetBetweenBots(float wBots) {
+	public void SetbotSpeed2(float wSpeed) {
 		
-		between_bots = wBots;
+		botSpeed2 = wSpeed;
+		
+	}
+	
+	public void SetBetweenBots(float wTime) {
+		
+		between_bots = wTime;
 		
 	}
 	

@@ -4,9 +4,9 @@ using UnityEngine;
 [Serializable]
 public class sfxSprinkler : MonoBehaviour
 {
-	private float bwVolume;
+	private float currentVolume;
 
-	private bool isInside;
+	private bool isOutside;
 
 	private float targetVolume;
 
@@ -16,32 +16,32 @@ public class sfxSprinkler : MonoBehaviour
 	/// </summary>
 	public sfxSprinkler()
 	{
-		isInside = true;
+		isOutside = true;
 	}
 
 	public virtual void FixedUpdate()
 	{
-		if (isInside)
+		if (isOutside)
 			targetVolume = 0.25f;
 		else
 			targetVolume = 0;
-		if (bwVolume != targetVolume)
+		if (currentVolume != targetVolume)
 		{
-			bwVolume = Mathf.Lerp(bwVolume, targetVolume, Time.smoothDeltaTime * 3);
-			audio.volume = bwVolume * sfxManager.globalSFXVolume;
+			currentVolume = Mathf.Lerp(currentVolume, targetVolume, Time.smoothDeltaTime * 3);
+			audio.volume = currentVolume * sfxManager.globalSFXVolume;
 		}
 	}
 
 	public virtual void OnTriggerStay(Collider col)
 	{
 		if (col.name == "player")
-			isInside = false;
+			isOutside = false;
 	}
 
 	public virtual void OnTriggerExit(Collider col)
 	{
 		if (col.name == "player")
-			isInside = true;
+			isOutside = true;
 	}
 
 	public virtual void Start()
