@@ -266,10 +266,9 @@ public class notify_sys_0 : MonoBehaviour
 	/// </summary>
 	public virtual void  play_message ( int msg  ){
 		
-		int whichMessage = msg;
 		string[] messageArray = active_arr;
 		
-		switch(whichMessage){
+		switch(msg){
 		case 1: messageArray = stove_intro; break;
 		case 2: messageArray = dusting_intro; break;
 		case 3: messageArray = fireplace_intro; break;
