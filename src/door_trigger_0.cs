@@ -48,7 +48,7 @@ public class door_trigger_0 : MonoBehaviour {
 					door.SendMessage("door_state_set",trigger_door_state);
 					nearbot.SendMessage("go_to_door",true);
 				}
-			}else if(fbotclosedist < 2) {
+			}else if(fbotclosedist < fbotdist) {
 				blocked = true;
 				// This branch only runs in state 0, so resending state 0 keeps the door under
 				// player control.
