@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class MM_ArrowTurn : MonoBehaviour
 {
-	public MM_ArrowTurn()
-	{
-	}
-
 	public virtual void FixedUpdate()
 	{
 		// Once y exceeds 360 it is wrapped back down, then turned by about 50 degrees per second.

@@ -10,10 +10,6 @@ public class MM_ButtonToggle : MonoBehaviour
 
 	public float mButOffset;
 
-	public MM_ButtonToggle()
-	{
-	}
-
 	/// <summary>
 	/// A coroutine so that index 3 can turn two pages with 0.2 seconds between them; the other
 	/// indices act at once.

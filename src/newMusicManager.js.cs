@@ -38,10 +38,6 @@ public class newMusicManager : MonoBehaviour
 
 	public int printNumBotsZone3;
 
-	public newMusicManager()
-	{
-	}
-
 	public virtual void Start()
 	{
 		if (PlayerPrefs.HasKey("musicVolume"))

@@ -8,10 +8,6 @@ public class newMusicZone : MonoBehaviour
 {
 	public float zoneType;
 
-	public newMusicZone()
-	{
-	}
-
 	/// <summary>
 	/// Only live FBOT robots count. Each zone accepts a robot only from the zone before it, which
 	/// keeps a robot from being counted twice.

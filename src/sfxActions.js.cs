@@ -8,10 +8,6 @@ public class sfxActions : MonoBehaviour
 
 	public float[] localVolume;
 
-	public sfxActions()
-	{
-	}
-
 	/// <summary>
 	/// clipindex is truncated to an int, for example 2.9 becomes 2; it must be a valid index into
 	/// both audioClips and localVolume.

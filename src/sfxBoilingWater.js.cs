@@ -10,10 +10,6 @@ public class sfxBoilingWater : MonoBehaviour
 
 	private float targetVolume;
 
-	public sfxBoilingWater()
-	{
-	}
-
 	/// <summary>
 	/// Fades towards 0.5 while the player is inside. The volume is written only while it has not
 	/// reached its target, so changing globalSFXVolume at full level is picked up only on the next

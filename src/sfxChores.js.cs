@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class sfxChores : MonoBehaviour
 {
-	public sfxChores()
-	{
-	}
-
 	/// <summary>
 	/// Sets vol as given, without globalSFXVolume.
 	/// </summary>

@@ -6,10 +6,6 @@ public class sfxManager : MonoBehaviour
 {
 	public static float globalSFXVolume = 1f;
 
-	public sfxManager()
-	{
-	}
-
 	/// <summary>
 	/// The default is full volume when nothing has been saved.
 	/// </summary>
